@@ -1,0 +1,51 @@
+using System.Windows.Forms;
+using Microsoft.Practices.CompositeUI;
+using Microsoft.Practices.CompositeUI.SmartParts;
+using Microsoft.Practices.CompositeUI.WinForms;
+using Microsoft.Practices.ObjectBuilder;
+using Xunit;
+
+namespace Infragistics.Practices.CompositeUI.WinForms
+{
+    public class BuilderTests
+    {
+        private class Workspace : Panel, IWorkspace
+        {
+        }
+
+        private readonly CompositeUIWinFormsBuilder builder = new CompositeUIWinFormsBuilder();
+
+        [Fact]
+        public void WorkItemBuiltByTypeHoldsControlActivationService()
+        {
+            WorkItem workItem = (WorkItem)builder.BuildUp(new BuilderContext(), typeof(WorkItem), null, null);
+            Assert.IsType<ControlActivationService>(workItem.Services[typeof(IControlActivationService)]);
+        }
+
+        [Fact]
+        public void WorkItemKeepsItsOwnControlActivationService()
+        {
+            WorkItem workItem = new WorkItem();
+            ControlActivationService service = new ControlActivationService();
+            workItem.Services.Add<IControlActivationService>(service);
+            builder.BuildUp(new BuilderContext(), typeof(WorkItem), workItem, null);
+            Assert.Same(service, workItem.Services[typeof(IControlActivationService)]);
+        }
+
+        [Fact]
+        public void FormWorkspacesAreItemsUntilTornDown()
+        {
+            Workspace workspace = new Workspace();
+            Panel panel = new Panel();
+            panel.Controls.Add(workspace);
+            Form form = new Form();
+            form.Controls.Add(panel);
+            BuilderContext context = new BuilderContext { WorkItem = new WorkItem() };
+            builder.BuildUp(context, typeof(Form), form, null);
+            builder.BuildUp(context, typeof(Form), form, null);
+            Assert.Equal(new object[] { workspace }, context.WorkItem.Items);
+            builder.TearDown(context, form);
+            Assert.Empty(context.WorkItem.Items);
+        }
+    }
+}
