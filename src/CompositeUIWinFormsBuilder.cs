@@ -26,8 +26,7 @@ namespace Infragistics.Practices.CompositeUI.WinForms
             // placed between them; the order here decides what every later step can see.
             instance = base.CreateItem(context, typeToBuild, instance, idToBuild);
             base.SetCabProperties(context, typeToBuild, instance, idToBuild);
-            // Injection methods run only for work items; for other objects this step is skipped.
-            if (instance != null && instance is WorkItem)
+            if (instance != null)
             {
                 base.InvokeInjectionMethods(context, typeToBuild, instance, idToBuild);
             }
@@ -65,7 +64,7 @@ namespace Infragistics.Practices.CompositeUI.WinForms
         {
             // Teardown runs the build steps in reverse, so the strategy is unhooked before the
             // controls are unregistered, mirroring how it was hooked after them in DoBuildUp.
-            base.UnPerformBuilderAwareCalls(context);
+            base.UnPerformBuilderAwareCalls(context, item);
             base.UnPerformObjectBuiltNotification(context, item);
             UnRegisterIGWorkItemStrategy(context, item);
             base.UnRegisterCabControlsRecursively(context, item);

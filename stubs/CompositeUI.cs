@@ -1,5 +1,5 @@
 // A plain stand-in for the host framework, the Composite UI Application Block, which is not to be had.
-// It holds only the members that src/ calls; the build steps stand for the block's own machinery and do nothing.
+// It holds only the members that src/ calls; the build steps do nothing but the builder-aware tear-down.
 using System;
 using System.Collections.Generic;
 using Microsoft.Practices.CompositeUI;
@@ -14,6 +14,11 @@ namespace Microsoft.Practices.ObjectBuilder
     public class BuilderContext : IBuilderContext
     {
         public WorkItem WorkItem { get; set; }
+    }
+
+    public interface IBuilderAware
+    {
+        void OnTearingDown();
     }
 }
 
@@ -107,8 +112,9 @@ namespace Microsoft.Practices.CompositeUI.WinForms
         {
         }
 
-        protected void UnPerformBuilderAwareCalls(IBuilderContext context)
+        protected void UnPerformBuilderAwareCalls(IBuilderContext context, object item)
         {
+            (item as IBuilderAware)?.OnTearingDown();
         }
 
         protected void UnPerformObjectBuiltNotification(IBuilderContext context, object item)

@@ -13,6 +13,13 @@ namespace Infragistics.Practices.CompositeUI.WinForms
         {
         }
 
+        private class Shell : Form, IBuilderAware
+        {
+            public bool TornDown;
+
+            public void OnTearingDown() => TornDown = true;
+        }
+
         private readonly CompositeUIWinFormsBuilder builder = new CompositeUIWinFormsBuilder();
 
         [Fact]
@@ -38,7 +45,7 @@ namespace Infragistics.Practices.CompositeUI.WinForms
             Workspace workspace = new Workspace();
             Panel panel = new Panel();
             panel.Controls.Add(workspace);
-            Form form = new Form();
+            Shell form = new Shell();
             form.Controls.Add(panel);
             BuilderContext context = new BuilderContext { WorkItem = new WorkItem() };
             builder.BuildUp(context, typeof(Form), form, null);
@@ -46,6 +53,7 @@ namespace Infragistics.Practices.CompositeUI.WinForms
             Assert.Equal(new object[] { workspace }, context.WorkItem.Items);
             builder.TearDown(context, form);
             Assert.Empty(context.WorkItem.Items);
+            Assert.True(form.TornDown);
         }
     }
 }
