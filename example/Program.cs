@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Practices.CompositeUI;
 using Microsoft.Practices.CompositeUI.SmartParts;
-using Microsoft.Practices.CompositeUI.WinForms;
 using Microsoft.Practices.ObjectBuilder;
 using Builder = Infragistics.Practices.CompositeUI.WinForms.CompositeUIWinFormsBuilder;
 
@@ -28,7 +27,6 @@ public static class Program
         Builder builder = new Builder();
         BuilderContext context = new BuilderContext();
         context.WorkItem = (WorkItem)builder.BuildUp(context, typeof(WorkItem), null, "Root");
-        Console.WriteLine("Root work item holds its own IControlActivationService: " + context.WorkItem.Services.ContainsLocal(typeof(IControlActivationService)));
 
         Panel panel = new Panel();
         foreach (string name in args)

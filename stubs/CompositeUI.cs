@@ -1,7 +1,8 @@
-// A plain stand-in for the host framework, the Composite UI Application Block, which is not to be had.
-// It holds only the members that src/ calls; the build steps do nothing but the builder-aware tear-down.
+// A plain stand-in for the Composite UI Application Block, which is not to be had.
+// It holds only the members that src/ calls; most build steps do nothing.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Microsoft.Practices.CompositeUI;
 
 namespace Microsoft.Practices.ObjectBuilder
@@ -19,6 +20,10 @@ namespace Microsoft.Practices.ObjectBuilder
     public interface IBuilderAware
     {
         void OnTearingDown();
+    }
+
+    public class InjectionMethodAttribute : Attribute
+    {
     }
 }
 
@@ -82,6 +87,10 @@ namespace Microsoft.Practices.CompositeUI.WinForms
 
         protected void InvokeInjectionMethods(IBuilderContext context, Type typeToBuild, object instance, string idToBuild)
         {
+            foreach (var method in instance.GetType().GetMethods().Where(m => m.IsDefined(typeof(InjectionMethodAttribute), true)))
+            {
+                method.Invoke(instance, null);
+            }
         }
 
         protected void RegisterEvents(IBuilderContext context, object instance, IEventDirector eventDirector)

@@ -15,24 +15,22 @@ namespace Infragistics.Practices.CompositeUI.WinForms
 
         private class Shell : Form, IBuilderAware
         {
-            public bool TornDown;
+            public string Calls;
 
-            public void OnTearingDown() => TornDown = true;
+            [InjectionMethod]
+            public void Inject() => Calls += "Inject ";
+
+            public void OnTearingDown() => Calls += "TearDown";
         }
 
         private readonly CompositeUIWinFormsBuilder builder = new CompositeUIWinFormsBuilder();
 
         [Fact]
-        public void WorkItemBuiltByTypeHoldsControlActivationService()
+        public void WorkItemHoldsControlActivationServiceAndKeepsItsOwn()
         {
             WorkItem workItem = (WorkItem)builder.BuildUp(new BuilderContext(), typeof(WorkItem), null, null);
             Assert.IsType<ControlActivationService>(workItem.Services[typeof(IControlActivationService)]);
-        }
-
-        [Fact]
-        public void WorkItemKeepsItsOwnControlActivationService()
-        {
-            WorkItem workItem = new WorkItem();
+            workItem = new WorkItem();
             ControlActivationService service = new ControlActivationService();
             workItem.Services.Add<IControlActivationService>(service);
             builder.BuildUp(new BuilderContext(), typeof(WorkItem), workItem, null);
@@ -53,7 +51,7 @@ namespace Infragistics.Practices.CompositeUI.WinForms
             Assert.Equal(new object[] { workspace }, context.WorkItem.Items);
             builder.TearDown(context, form);
             Assert.Empty(context.WorkItem.Items);
-            Assert.True(form.TornDown);
+            Assert.Equal("Inject Inject TearDown", form.Calls);
         }
     }
 }
